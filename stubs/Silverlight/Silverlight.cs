@@ -13,17 +13,7 @@ using System.Xml.Linq;
 
 namespace System.Windows
 {
-    public struct Point
-    {
-        public Point(double x, double y)
-        {
-            X = x;
-            Y = y;
-        }
-
-        public double X { get; set; }
-        public double Y { get; set; }
-    }
+    public record struct Point(double X, double Y);
 
     public class RoutedEventArgs : EventArgs
     {

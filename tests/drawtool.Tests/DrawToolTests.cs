@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Media;
+using Silverlight;
 using Xunit;
 
 namespace drawtool.Tests
@@ -21,11 +22,20 @@ namespace drawtool.Tests
             }
         }
 
-        [Fact]
-        public void PageLoadsItsXamlWithCursorChosen()
+        /// <summary>
+        /// Starts drawtool as the host does, through the plug-in's part.
+        /// </summary>
+        static Page Start()
         {
-            new App();
-            AssertChosen(new Page(), DrawStateEnum.Cursor, "btnCursor");
+            var app = new App();
+            PlugIn.Start(app);
+            return Assert.IsType<Page>(app.RootVisual);
+        }
+
+        [Fact]
+        public void StartShowsThePageWithCursorChosen()
+        {
+            AssertChosen(Start(), DrawStateEnum.Cursor, "btnCursor");
         }
     }
 }
