@@ -25,14 +25,9 @@ namespace System.Windows
     {
     }
 
-    public class ApplicationUnhandledExceptionEventArgs : EventArgs
+    public class ApplicationUnhandledExceptionEventArgs(Exception exceptionObject) : EventArgs
     {
-        public ApplicationUnhandledExceptionEventArgs(Exception exceptionObject)
-        {
-            ExceptionObject = exceptionObject;
-        }
-
-        public Exception ExceptionObject { get; }
+        public Exception ExceptionObject { get; } = exceptionObject;
         public bool Handled { get; set; }
     }
 
@@ -266,14 +261,9 @@ namespace System.Windows.Media
     {
     }
 
-    public class SolidColorBrush : Brush
+    public class SolidColorBrush(Color color) : Brush
     {
-        public SolidColorBrush(Color color)
-        {
-            Color = color;
-        }
-
-        public Color Color { get; set; }
+        public Color Color { get; set; } = color;
     }
 }
 
