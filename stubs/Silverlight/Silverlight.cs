@@ -50,7 +50,7 @@ namespace System.Windows
         internal void OnUnhandledException(ApplicationUnhandledExceptionEventArgs e) => UnhandledException?.Invoke(this, e);
 
         /// <summary>
-        /// Reads the XAML that uri names ("/assembly;component/File.xaml", embedded under its file name)
+        /// Reads the XAML that resourceLocator names ("/assembly;component/File.xaml", embedded under its file name)
         /// into component: its root element's attributes and children go to component itself.
         /// </summary>
         public static void LoadComponent(object component, Uri resourceLocator)
@@ -62,10 +62,10 @@ namespace System.Windows
 
         static void Fill(object target, XElement element, object component)
         {
+            var type = target.GetType();
             foreach (var attribute in element.Attributes())
             {
                 var name = attribute.Name.LocalName;
-                var type = target.GetType();
                 if (attribute.IsNamespaceDeclaration || name == "Class")
                 {
                     continue;
@@ -97,7 +97,7 @@ namespace System.Windows
                     // A property element such as Grid.RowDefinitions fills that collection; an empty one is skipped.
                     foreach (var item in child.Elements())
                     {
-                        ((IList)target.GetType().GetProperty(tag.Split('.')[1]).GetValue(target)).Add(Create(item, component));
+                        ((IList)type.GetProperty(tag.Split('.')[1]).GetValue(target)).Add(Create(item, component));
                     }
                 }
                 else if (target is Panel panel)
@@ -106,7 +106,7 @@ namespace System.Windows
                 }
                 else
                 {
-                    target.GetType().GetProperty("Content").SetValue(target, Create(child, component));
+                    type.GetProperty("Content").SetValue(target, Create(child, component));
                 }
             }
         }
